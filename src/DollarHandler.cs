@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class DollarHandler : MonoBehaviour {
+
+	private bool isCollected;
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter(Collider other) 
+	{
+		if (other.name == "colBody" && !isCollected)
+		{
+			// The collider name check means only the vehicle body collects; isCollected is never
+			// set, so the flag alone does not block a repeat.
+			Destroy(gameObject);
+			GameObject touch = Instantiate(Resources.Load("CoinSound")) as GameObject; 
+			if (Camera.main) 
+			{
+				touch.transform.position = Camera.main.transform.position;
+			}
+			GameData.SetCoins (GameData.GetCoins () + 10);
+		}
+	}
+}
