@@ -18,8 +18,9 @@ public class DollarHandler : MonoBehaviour {
 	{
 		if (other.name == "colBody" && !isCollected)
 		{
-			// The collider name check means only the vehicle body collects; isCollected is never
-			// set, so the flag alone does not block a repeat.
+			// The collider name check means only the vehicle body collects; isCollected is set
+			// before Destroy so that a second trigger cannot pay again.
+			isCollected = true;
 			Destroy(gameObject);
 			GameObject touch = Instantiate(Resources.Load("CoinSound")) as GameObject; 
 			if (Camera.main) 
