@@ -5,7 +5,7 @@ public class RateCallHandler : MonoBehaviour {
 
     JGoogleAnalytics jGoogleAnalytics;
     bool isRatedClick = false;
-    bool isTimerFinishBy = false;
+    bool isTimerFinished = false;
 
     /// <summary>
     /// Start is called on the frame when a script is enabled just before
@@ -34,7 +34,7 @@ public class RateCallHandler : MonoBehaviour {
     /// This function is Called On Application Focus
     /// </summary>
     void CheckisRated() {
-        if (isRatedClick && isTimerFinishBy) {
+        if (isRatedClick && isTimerFinished) {
             // Cleared before sending so one rate tap reports at most once, though focus changes
             // keep arriving.
             isRatedClick = false;
@@ -64,11 +64,11 @@ public class RateCallHandler : MonoBehaviour {
         SendMessage ("StartNextTime", SendMessageOptions.DontRequireReceiver);
         // SendMessage runs receivers immediately, so this reset comes after it: a StartNextTime
         // that calls GainSomethingByTime at once has its flag cleared.
-        isTimerFinishBy = false;
+        isTimerFinished = false;
     }
 
     public void GainSomethingByTime() {
-        isTimerFinishBy = true;
+        isTimerFinished = true;
     }
 
     /// <summary>
