@@ -22,10 +22,10 @@ public class DollarHandler : MonoBehaviour {
 			// before Destroy so that a second trigger cannot pay again.
 			isCollected = true;
 			Destroy(gameObject);
-			GameObject touch = Instantiate(Resources.Load("CoinSound")) as GameObject; 
+			GameObject sound_coin = Instantiate(Resources.Load("CoinSound")) as GameObject; 
 			if (Camera.main) 
 			{
-				touch.transform.position = Camera.main.transform.position;
+				sound_coin.transform.position = Camera.main.transform.position;
 			}
 			GameData.SetCoins (GameData.GetCoins () + 10);
 		}
